@@ -5,5 +5,6 @@ public class Button_BuyIAP : MonoBehaviour {
 	/// NGUI calls this when the button's collider is clicked.
 	/// </summary>
 	void OnClick () {
+		IAP_Manager.instance.Buy(System.Array.IndexOf(IAP_Manager.instance.buttons, GetComponent<Collider>()));
 	}
 }

@@ -10,6 +10,8 @@ public class IAP_Manager : MonoBehaviour
     int oldG;
     int oldC;
     public Collider[] buttons;
+    public int[] coins;
+    public int[] gems;
     public UILabel[] purchaseLabels;
     public UILabel[] menuLabels;
     public Collider buttonBack;
@@ -18,10 +20,30 @@ public class IAP_Manager : MonoBehaviour
     void Awake()
     {
         instance = this;
+        CachePrefs();
+    }
+
+    // Buys pack index, named in the store as its button.
+    public void Buy(int index)
+    {
+        if (!Billing.Purchase(buttons[index].name))
+            return;
+        c += coins[index];
+        g += gems[index];
+        PlayerPrefs.SetInt("Coins", c);
+        PlayerPrefs.SetInt("Gems", g);
+        if (coins[index] != 0)
+            StartCoroutine(IncreaseCoin(c));
+        if (gems[index] != 0)
+            StartCoroutine(IncreaseGem(g));
     }
 
     public void CachePrefs()
     {
+        c = oldC = PlayerPrefs.GetInt("Coins");
+        g = oldG = PlayerPrefs.GetInt("Gems");
+        menuLabels[0].text = c.ToString();
+        menuLabels[1].text = g.ToString();
     }
 
     IEnumerator IncreaseCoin(int coin)
