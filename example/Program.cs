@@ -40,7 +40,6 @@ public static class Program {
 		var iap = Add<IAP_Manager>("Store");
 		iap.menuLabels = new[] { Add<UILabel>("Coins"), Add<UILabel>("Gems") };
 		iap.buttonBack = Add<Collider>("Back");
-		// Buy buttons, named as the store's products.
 		iap.buttons = new[] { Add<Collider>("coins_1000"), Add<Collider>("gems_50") };
 		iap.coins = new[] { 1000, 0 };
 		iap.gems = new[] { 0, 50 };
