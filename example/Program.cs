@@ -41,8 +41,8 @@ public static class Program {
 		iap.menuLabels = new[] { Add<UILabel>("Coins"), Add<UILabel>("Gems") };
 		iap.buttonBack = Add<Collider>("Back");
 		iap.buttons = new[] { Add<Collider>("coins_1000"), Add<Collider>("gems_50") };
-		iap.coins = new[] { 1000, 0 };
-		iap.gems = new[] { 0, 50 };
+		iap.packCoins = new[] { 1000, 0 };
+		iap.packGems = new[] { 0, 50 };
 		foreach (var button in iap.buttons)
 			button.gameObject.AddComponent<Button_BuyIAP>();
 		foreach (var go in Player.scene)

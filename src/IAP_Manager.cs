@@ -5,13 +5,13 @@ public class IAP_Manager : MonoBehaviour
 {
     public static IAP_Manager instance;
     public Transform storeViewCam;
-    int g;
-    int c;
-    int oldG;
-    int oldC;
+    int gems;
+    int coins;
+    int oldGems;
+    int oldCoins;
     public Collider[] buttons;
-    public int[] coins;
-    public int[] gems;
+    public int[] packCoins;
+    public int[] packGems;
     public UILabel[] purchaseLabels;
     public UILabel[] menuLabels;
     public Collider buttonBack;
@@ -28,41 +28,41 @@ public class IAP_Manager : MonoBehaviour
     {
         if (!Billing.Purchase(buttons[index].name))
             return;
-        c += coins[index];
-        g += gems[index];
-        PlayerPrefs.SetInt("Coins", c);
-        PlayerPrefs.SetInt("Gems", g);
-        if (coins[index] != 0)
-            StartCoroutine(IncreaseCoin(c));
-        if (gems[index] != 0)
-            StartCoroutine(IncreaseGem(g));
+        coins += packCoins[index];
+        gems += packGems[index];
+        PlayerPrefs.SetInt("Coins", coins);
+        PlayerPrefs.SetInt("Gems", gems);
+        if (packCoins[index] != 0)
+            StartCoroutine(IncreaseCoin(coins));
+        if (packGems[index] != 0)
+            StartCoroutine(IncreaseGem(gems));
     }
 
     public void CachePrefs()
     {
-        c = oldC = PlayerPrefs.GetInt("Coins");
-        g = oldG = PlayerPrefs.GetInt("Gems");
-        menuLabels[0].text = c.ToString();
-        menuLabels[1].text = g.ToString();
+        coins = oldCoins = PlayerPrefs.GetInt("Coins");
+        gems = oldGems = PlayerPrefs.GetInt("Gems");
+        menuLabels[0].text = coins.ToString();
+        menuLabels[1].text = gems.ToString();
     }
 
     IEnumerator IncreaseCoin(int coin)
     {
         buttonBack.enabled = false;
-        // Each frame lerps from the already-moved oldC, so the count eases in rather than rising
+        // Each frame lerps from the already-moved oldCoins, so the count eases in rather than rising
         // linearly.
         for (float timer = 0; timer < 0.5f;)
         {
             float progress = timer / 0.5f;
             // For example, 0 toward 100: progress 0.2 gives 20, then 0.4 from 20 gives 52.
-            oldC = (int)(Mathf.Lerp(oldC, coin, progress));
-            menuLabels[0].text = oldC.ToString();
+            oldCoins = (int)(Mathf.Lerp(oldCoins, coin, progress));
+            menuLabels[0].text = oldCoins.ToString();
             yield return null;
             timer += Time.deltaTime;
         }
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.enemyBlock);
         // The loop ends before progress reaches 1, so the exact total is set here.
-        oldC = coin;
+        oldCoins = coin;
         menuLabels[0].text = coin.ToString();
         buttonBack.enabled = true;
         CachePrefs();
@@ -74,13 +74,13 @@ public class IAP_Manager : MonoBehaviour
         for (float timer = 0; timer < 0.5f;)
         {
             float progress = timer / 0.5f;
-            oldG = (int)(Mathf.Lerp(oldG, gem, progress));
-            menuLabels[1].text = oldG.ToString();
+            oldGems = (int)(Mathf.Lerp(oldGems, gem, progress));
+            menuLabels[1].text = oldGems.ToString();
             yield return null;
             timer += Time.deltaTime;
         }
         AudioSound.instance.GetComponent<AudioSource>().PlayOneShot(AudioSound.instance.enemyBlock);
-        oldG = gem;
+        oldGems = gem;
         menuLabels[1].text = gem.ToString();
         buttonBack.enabled = true;
         CachePrefs();
