@@ -55,7 +55,7 @@ public class IAP_Manager : MonoBehaviour
         {
             float progress = timer / 0.5f;
             // For example, 0 toward 100: progress 0.2 gives 20, then 0.4 from 20 gives 52.
-            oldCoins = (int)(Mathf.Lerp(oldCoins, coin, progress));
+            oldCoins = (int)Mathf.Lerp(oldCoins, coin, progress);
             menuLabels[0].text = oldCoins.ToString();
             yield return null;
             timer += Time.deltaTime;
@@ -74,7 +74,7 @@ public class IAP_Manager : MonoBehaviour
         for (float timer = 0; timer < 0.5f;)
         {
             float progress = timer / 0.5f;
-            oldGems = (int)(Mathf.Lerp(oldGems, gem, progress));
+            oldGems = (int)Mathf.Lerp(oldGems, gem, progress);
             menuLabels[1].text = oldGems.ToString();
             yield return null;
             timer += Time.deltaTime;

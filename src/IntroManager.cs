@@ -24,7 +24,7 @@ public class IntroManager : MonoBehaviour {
 			StartCoroutine(SetLanguage());
 		}
 		// Only these two exact resolutions get the 0.9 scale.
-		if(((Screen.width==1440 && Screen.height == 2880) || (Screen.width==720 && Screen.height == 1440))) {
+		if((Screen.width==1440 && Screen.height == 2880) || (Screen.width==720 && Screen.height == 1440)) {
 			isQuadHD = true;
 			foreach(GameObject go in panels) {
 				go.transform.localScale = new Vector3(0.9f,0.9f,1);
