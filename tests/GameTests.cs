@@ -4,10 +4,10 @@ using UnityEngine;
 using Xunit;
 
 // Each test builds the scene as the start does and types lines into it.
-public class JobTests {
+public class GameTests {
 	StringWriter output = new();
 
-	public JobTests() {
+	public GameTests() {
 		Console.SetOut(output);
 		PlayerPrefs.DeleteAll();
 		Billing.paid = false;
